@@ -1,0 +1,48 @@
+using UnityEngine;
+/// <summary>
+/// Tracks whether the "Player" object is inside this trigger. Only the first instance to wake is
+/// kept in the static field.
+/// </summary>
+public class GroundTrigger1 : MonoBehaviour
+{
+
+    public static GroundTrigger1 instance;
+    public GameObject Player;
+    public bool isGrounded = false;
+
+
+    /// <summary>
+    /// Later copies stay active, but they can't be reached through instance.
+    /// </summary>
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+        }
+    }
+    // Use this for initialization
+    void Start()
+    {
+        Player = GameObject.FindGameObjectWithTag("Player");
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            isGrounded = true;
+
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+
+        if (other.gameObject.tag == "Player")
+        {
+            isGrounded = false;
+
+        }
+    }
+
+}
