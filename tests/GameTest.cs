@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using AdMobAndUnity;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts a fresh player with the example's scenes, as a first run of the game.</summary>
+public abstract class GameTest
+{
+    static GameTest() => Scenes.Register();
+
+    readonly StringWriter console = new StringWriter();
+
+    protected GameTest()
+    {
+        Engine.Reset();
+        AdsManager.Instance = new AdsManager();
+        adInitialize.initializeOnce = true;
+        GameManager.nextpressed = false;
+        Console.SetOut(console);
+    }
+
+    /// <summary>What the game and its stand-ins printed so far.</summary>
+    protected string Said => console.ToString();
+    protected static AdsManager Ads => AdsManager.Instance;
+
+    /// <summary>Plays frames of a tenth of a second for the given real seconds.</summary>
+    protected static void Run(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f);
+    }
+
+    protected static void Load(string scene)
+    {
+        Application.LoadLevel(scene);
+        Run(0.3f);
+    }
+
+    /// <summary>Plays a level the way a player reaches it: MainMenu first, with car 1 selected.</summary>
+    protected static GameObject PlayLevel(int level, int car = 1)
+    {
+        PlayerPrefs.SetInt("SelectedCar", car);
+        Load("MainMenu");
+        PlayerPrefs.SetInt("Level", level);
+        Load("Level " + level);
+        return GameManager.instance.player;
+    }
+
+    /// <summary>The physics contact between the player's car and another object.</summary>
+    protected static void Contact(GameObject car, string message, string other)
+    {
+        var target = GameObject.Find(other);
+        car.SendMessage(message, message == "OnCollisionEnter" ? new Collision(target) : (object)target.GetComponent<Collider>());
+    }
+}
