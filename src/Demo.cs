@@ -28,7 +28,7 @@ public class Demo : MonoBehaviour
     {
        
        // Only the string "played" disables the demo. Otherwise the inspector value of demo
-       // decides. Nothing shown here writes this key.
+       // decides. RampDemoDisable writes it when the tutorial ends.
        if (PlayerPrefs.GetString("demo") == "played")
         {
             demo = false;
@@ -75,6 +75,7 @@ public class Demo : MonoBehaviour
     public void RampDemoDisable()
     {
         RampDemo.SetActive(false);
+        PlayerPrefs.SetString("demo", "played");
     }
 
 

@@ -592,7 +592,7 @@ public class GameManager : MonoBehaviour
                 Debug.LogError("ramp genrate");
                 // Unlike the other levels, this branch writes the ramp text directly instead of
                 // broadcasting ramptextshow.
-                DeadTrigger.instance.ramptext.text = DeadTrigger.rampcount + " 13";
+                DeadTrigger.instance.ramptext.text = DeadTrigger.rampcount + "/13";
 
             }
             else
