@@ -55,7 +55,7 @@ public static class Scenes
         gm.PlayerCar1 = cars[0];
         gm.PlayerCar2 = cars[1];
         gm.PlayerCar3 = cars[2];
-        Add<forparticles>("forparticles");
+        Add<forparticles>("forparticles").enabled = false;
         gm.musicContainer = Add<AudioSource>("Music").gameObject;
         gm.musicContainer1 = Add<AudioSource>("Music1").gameObject;
         gm.trainHornSoundContainer = Add<AudioSource>("TrainHorn").gameObject;
@@ -156,6 +156,7 @@ public static class Scenes
             car.tag = "Player";
             car.transform.position = new Vector3(-80, -3.5f, 0);
             car.AddComponent<Rigidbody>();
+            car.AddComponent<BoxCollider>();
             var dead = car.AddComponent<DeadTrigger>();
             dead.levelfailed = failed;
             dead.levelComplete = complete;

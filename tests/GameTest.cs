@@ -48,6 +48,14 @@ public abstract class GameTest
         return GameManager.instance.player;
     }
 
+    /// <summary>The forward axis of from points at target.</summary>
+    protected static void AssertFaces(Transform from, Transform target)
+    {
+        Vector3 to = target.position - from.position;
+        Vector3 forward = from.rotation * Vector3.forward;
+        Assert.True(Vector3.Distance(forward, to * (1 / Vector3.Distance(to, Vector3.zero))) < 0.01f);
+    }
+
     /// <summary>The physics contact between the player's car and another object.</summary>
     protected static void Contact(GameObject car, string message, string other)
     {
