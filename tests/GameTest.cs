@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using AdMobAndUnity;
 using UnityEngine;
 using Xunit;
@@ -25,6 +26,9 @@ public abstract class GameTest
     /// <summary>What the game and its stand-ins printed so far.</summary>
     protected string Said => console.ToString();
     protected static AdsManager Ads => AdsManager.Instance;
+
+    /// <summary>How many active objects have that name.</summary>
+    protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Count(o => o.name == name);
 
     /// <summary>Plays frames of a tenth of a second for the given real seconds.</summary>
     protected static void Run(float seconds)

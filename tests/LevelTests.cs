@@ -8,8 +8,6 @@ public class LevelTests : GameTest
     static GameManager Level => GameManager.instance;
     static DeadTrigger Car => DeadTrigger.instance;
 
-    static int Count(string name) => Object.FindObjectsOfType(typeof(GameObject)).Count(o => o.name == name);
-
     [Fact]
     public void J12_level_start_activates_the_selected_car_and_sets_the_level_up()
     {

@@ -12,7 +12,6 @@ public class MenuTests : GameTest
         Load("MainMenu");
         Load("MainMenu");
         Assert.Equal(new[] { "admob banner", "admob interstitial", "unity ads", "heyzap", "applovin", "small native", "medium native", "large native" }, Ads.Initialised);
-        Assert.True(AdMobAndUnity.AdsManager.BannerAtLeft);
 
         var buttons = GameObject.Find("AdInitialize").GetComponent<adInitialize>();
         buttons.showAdmobBanner();

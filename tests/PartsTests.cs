@@ -14,8 +14,6 @@ public class PartsTests : GameTest
         return gameObject.AddComponent<T>();
     }
 
-    static int Count(string name) => Object.FindObjectsOfType(typeof(GameObject)).Count(o => o.name == name);
-
     [Fact]
     public void J22_traffic_moves_back_is_destroyed_and_hurdle_cars_spawn_near_the_player()
     {
