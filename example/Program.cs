@@ -4,15 +4,10 @@
 using System;
 using AdMobAndUnity;
 using UnityEngine;
+using static Scenes;
 
 static class Program
 {
-    /// <summary>Plays frames of a tenth of a second for the given real seconds.</summary>
-    static void Run(float seconds)
-    {
-        for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f);
-    }
-
     static void Say(string step) => Console.WriteLine("> " + step);
 
     static void Main()

@@ -15,6 +15,12 @@ public static class Scenes
         for (int n = 1; n <= 20; n++) Engine.RegisterScene("Level " + n, Level);
     }
 
+    /// <summary>Plays frames of a tenth of a second for the given real seconds.</summary>
+    public static void Run(float seconds)
+    {
+        for (int i = 0; i < System.Math.Round(seconds * 10); i++) Engine.Frame(0.1f);
+    }
+
     static GameObject Obj(string name, bool active = true, GameObject parent = null)
     {
         var gameObject = new GameObject(name);

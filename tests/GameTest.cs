@@ -30,11 +30,7 @@ public abstract class GameTest
     /// <summary>How many active objects have that name.</summary>
     protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Count(o => o.name == name);
 
-    /// <summary>Plays frames of a tenth of a second for the given real seconds.</summary>
-    protected static void Run(float seconds)
-    {
-        for (int i = 0; i < Math.Round(seconds * 10); i++) Engine.Frame(0.1f);
-    }
+    protected static void Run(float seconds) => Scenes.Run(seconds);
 
     protected static void Load(string scene)
     {
@@ -42,7 +38,7 @@ public abstract class GameTest
         Run(0.3f);
     }
 
-    /// <summary>Plays a level the way a player reaches it: MainMenu first, with car 1 selected.</summary>
+    /// <summary>Plays a level the way a player reaches it: MainMenu first, with that car selected.</summary>
     protected static GameObject PlayLevel(int level, int car = 1)
     {
         PlayerPrefs.SetInt("SelectedCar", car);
