@@ -12,6 +12,7 @@ public class mission_Text_typing : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
+		IsText1Typed = true;
 		Invoke("Type_1st_Text", 5);	
 	}
 	

@@ -117,11 +117,15 @@ public class PartsTests : GameTest
         typing.editor = Add<Text>("MissionText");
         typing.MissionText1 = "GO!";
         typing.Typing_Speed = 0.2f;
-        Run(0.1f);
+        Run(4.9f);
+        Assert.Equal("", typing.editor.text);
+        Run(0.2f);
         Assert.Equal("G", typing.editor.text);
         Run(0.2f);
         Assert.Equal("GO", typing.editor.text);
         Run(0.2f);
+        Assert.Equal("GO!", typing.editor.text);
+        Run(1);
         Assert.Equal("GO!", typing.editor.text);
         typing.EmpltyText();
         Assert.Equal("", typing.editor.text);
