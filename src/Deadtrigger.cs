@@ -24,8 +24,8 @@ public class DeadTrigger : MonoBehaviour
     private GameObject hurdel;
     public bool Entered;
     /// <summary>
-    /// Set only by onvideocomplete and cleared by novideo. While it is true, respawn and CheckTime
-    /// leave the failure path alone.
+    /// Set by onvideocomplete and cleared by novideo and by the next hurdle hit. While it is true,
+    /// respawn and CheckTime leave the failure path alone.
     /// </summary>
     bool iswatchvideocompleted = false;
     public GameObject levelName;
@@ -394,14 +394,16 @@ public class DeadTrigger : MonoBehaviour
 
         // The "Level" key picks which unlock keys to write once the finish trigger is exited. Each
         // level N from 1 to 10 sets UnlockLevel2 through UnlockLevelN+1 along with Survival. Level
-        // 10 stops at UnlockLevel10.
+        // 10 stops at UnlockLevel10. A failed level writes none of them.
+        if (levelfailed.activeSelf)
+        {
+            return;
+        }
         if (PlayerPrefs.GetInt("Level") == 1)
         {
             if (other.gameObject.tag == "levelcomplete")
             {
                 passlevel();
-                // passlevel runs before the keys are written. If the failure screen is already up,
-                // passlevel does nothing, but the unlocks are still saved.
                 PlayerPrefs.SetInt("UnlockLevel2", 2);
                 PlayerPrefs.SetInt("Survival", 1);
                 PlayerPrefs.Save();
@@ -731,6 +733,7 @@ public class DeadTrigger : MonoBehaviour
 
 
             // Five real seconds to accept the video, after which respawn fails the level.
+            iswatchvideocompleted = false;
             lastroutine = StartCoroutine(respawn(5f));
 
             once = true;

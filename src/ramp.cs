@@ -27,8 +27,8 @@ public class ramp : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// While A is held down, this runs on every frame.
-		if (Input.GetKey (KeyCode.A)) {
+		// While A is held down, a ramp is placed once couter seconds have passed since the last one.
+		if (Input.GetKey (KeyCode.A) && Time.time - t > couter) {
 
 			rampGenrator ();
 		}

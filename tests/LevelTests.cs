@@ -47,8 +47,12 @@ public class LevelTests : GameTest
         Run(0.2f);
         Assert.Equal(0, Count("Ramp(Clone)"));
 
-        Engine.Press(KeyCode.A);
-        Run(0.1f);
+        Run(1);
+        for (int i = 0; i < 5; i++)
+        {
+            Engine.Press(KeyCode.A);
+            Run(0.1f);
+        }
         Assert.Equal(1, Count("Ramp(Clone)"));
     }
 
@@ -167,7 +171,7 @@ public class LevelTests : GameTest
         Contact(car, "OnTriggerExit", "Finish");
         Assert.False(Car.levelComplete.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("TOTAL_CASH"));
-        Assert.Equal(2, PlayerPrefs.GetInt("UnlockLevel2"));
+        Assert.False(PlayerPrefs.HasKey("UnlockLevel2") || PlayerPrefs.HasKey("Survival"));
     }
 
     [Fact]
