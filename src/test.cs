@@ -10,6 +10,7 @@ public class test : MonoBehaviour
 		if (a > 0f && a < 180f)
 		{
 			a = 90.0f;
+			this.transform.localRotation = Quaternion.Euler(this.transform.localRotation.eulerAngles.x, a, this.transform.localRotation.eulerAngles.z);
 		}
 	
 	}
