@@ -121,7 +121,7 @@ public class SmoothMouseLook : MonoBehaviour
 				}
 				// The offset is subtracted, so a positive moveX moves the camera toward -x.
 				myTransform.position=originalPosition + new Vector3(-MoveX_new, -MoveY_new, 0);
-			base.transform.LookAt (Look_At);
+			transform.LookAt (Look_At);
 		}
 			
 	}
