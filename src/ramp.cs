@@ -7,8 +7,8 @@ public class ramp : MonoBehaviour
 	public Transform C1, C2, C3;
 	public GameObject koi;
 
-	float couter;
-	float t;
+	float rampDelay;
+	float lastRampTime;
 	bool isRamp;
 
 	public static ramp instance;
@@ -20,15 +20,15 @@ public class ramp : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		t = Time.time;
-		couter = 6;	
+		lastRampTime = Time.time;
+		rampDelay = 6;	
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-		// While A is held down, a ramp is placed once couter seconds have passed since the last one.
-		if (Input.GetKey (KeyCode.A) && Time.time - t > couter) {
+		// While A is held down, a ramp is placed once rampDelay seconds have passed since the last one.
+		if (Input.GetKey (KeyCode.A) && Time.time - lastRampTime > rampDelay) {
 
 			rampGenrator ();
 		}
@@ -40,36 +40,36 @@ public class ramp : MonoBehaviour
 	/// </summary>
 	public void rampGenrator()
 	{
-		WheelHit a;
+		WheelHit hit;
 
 		// SelectedCar 1, 2 and 3 pair with wheels fl, fl2 and fl3 and points C1, C2 and C3. Any
 		// other value places nothing.
 		if (PlayerPrefs.GetInt ("SelectedCar") == 1) {
 		
-			if (fl.GetGroundHit (out a) && a.collider.tag == "Ground") {
+			if (fl.GetGroundHit (out hit) && hit.collider.tag == "Ground") {
 				Instantiate (koi, C1.position, C1.rotation);
 
-				t = Time.time;
+				lastRampTime = Time.time;
 			}
 		}
-		WheelHit a2;
+		WheelHit hit2;
 
 		if (PlayerPrefs.GetInt ("SelectedCar") == 2) {
 
-			if (fl2.GetGroundHit (out a2) && a2.collider.tag == "Ground") {
+			if (fl2.GetGroundHit (out hit2) && hit2.collider.tag == "Ground") {
 				Instantiate (koi, C2.position, C2.rotation);
 
-				t = Time.time;
+				lastRampTime = Time.time;
 			}
 		}
-		WheelHit a3;
+		WheelHit hit3;
 
 		if (PlayerPrefs.GetInt ("SelectedCar") == 3) {
 
-			if (fl3.GetGroundHit (out a3) && a3.collider.tag == "Ground") {
+			if (fl3.GetGroundHit (out hit3) && hit3.collider.tag == "Ground") {
 				Instantiate (koi, C3.position, C3.rotation);
 
-				t = Time.time;
+				lastRampTime = Time.time;
 			}
 		}
 
